@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a sprite array and does nothing else.
+/// </summary>
+public class imageChange : MonoBehaviour {
+	public Sprite[] sprites;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
