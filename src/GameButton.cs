@@ -34,8 +34,8 @@ public class GameButton : MonoBehaviour {
 		else if (col.gameObject.name.Contains ("paw") && !anim.GetBool ("press")) {
 			anim.SetTrigger ("press");
 			// A push is ignored while paused or while the pusher is still moving.
-			if(!pusher.GetComponent<ButtonControl>().triggered && !GameObject.Find("pause").GetComponent<pause>().paused){
-				pusher.GetComponent<ButtonControl>().triggered=true;
+			if(!pusher.GetComponent<ManualControl>().triggered && !GameObject.Find("pause").GetComponent<pause>().paused){
+				pusher.GetComponent<ManualControl>().triggered=true;
 			}
 		} 
 	}

@@ -1,7 +1,8 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// Keeps a timer and a starting sprite index. The switching is empty.
+/// Shows images on its UI Image in turn, the next every 3 s, back to the first after the last.
 /// </summary>
 public class imageSwitch : MonoBehaviour {
 	public Sprite[] images;
@@ -16,9 +17,13 @@ public class imageSwitch : MonoBehaviour {
 	void Update () {
 		time=time+Time.deltaTime;
 		if(time>3f){
+			time=0;
+			spriteTrack=(spriteTrack+1)%images.Length;
+			setImage(spriteTrack);
 		}	
 	}
 	
 	void setImage(int spriteTrack){
+		GetComponent<Image>().sprite=images[spriteTrack];
 	}
 }
