@@ -9,7 +9,7 @@ namespace UnityEngine {
 
 	public static class Engine {
 		public static List<GameObject> world = new List<GameObject> ();
-		public static int frame;
+		internal static int frame;
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
 		internal static List<GameObject> doomed = new List<GameObject> ();
 		internal static int next = -1;

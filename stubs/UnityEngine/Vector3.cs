@@ -53,6 +53,5 @@ namespace UnityEngine {
 	}
 
 	public struct Quaternion {
-		public float x, y, z, w;
 	}
 }
