@@ -25,15 +25,15 @@ public class spawn : MonoBehaviour {
 			next = transform.FindChild (B).transform.position;
 
 			// faces the direction that its launched
-			Object a=Instantiate (objects [pick], transform.position, transform.rotation);
+			GameObject spawned=Instantiate (objects [pick], transform.position, transform.rotation) as GameObject;
 
 			// set destination
-			(a as GameObject).GetComponent<move> ().dest = next;
+			spawned.GetComponent<move> ().dest = next;
 
 			// Only ball or bomb tags get the launch vector, handed to the setGravity on the first
 			// child; other objects only get a destination.
-			if ((a as GameObject).tag.Contains ("ball") || (a as GameObject).tag.Contains("bomb")) {
-				((a as GameObject).transform.GetChild (0) as Component).GetComponent<setGravity> ().launch = launch;
+			if (spawned.tag.Contains ("ball") || spawned.tag.Contains("bomb")) {
+				spawned.transform.GetChild (0).GetComponent<setGravity> ().launch = launch;
 			}
 		}
 
