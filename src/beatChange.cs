@@ -11,8 +11,7 @@ public class beatChange : MonoBehaviour {
 	public float timer;
 	// Use this for initialization
 	void Start () {
-		AudioSource set = this.GetComponent<AudioSource>();
-		set.Play();
+		this.GetComponent<AudioSource>().Play();
 		// One beat lasts 60/BPM seconds, so 120 BPM gives 0.5 s.
 		timer=60.0f/BPM;
 	}
