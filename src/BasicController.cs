@@ -59,7 +59,7 @@ public class BasicController : MonoBehaviour {
 		}
 		nbacktrack[steps % (backAmount + 1)] = pick;
 		if (backAmount == 2 && steps >= 2) {
-			GetComponent<ChangeColor> ().shift (pick, nbacktrack[(steps - 1) % 3], nbacktrack[(steps - 2) % 3]);
+			GetComponent<ChangeColor> ().shift (pick, nbacktrack[(steps - 1) % (backAmount + 1)], nbacktrack[(steps - 2) % (backAmount + 1)]);
 		}
 		steps++;
 	}
