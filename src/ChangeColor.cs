@@ -26,8 +26,8 @@ public class ChangeColor : MonoBehaviour {
 	
 	public void shift(int S,int A, int B)
 	{
-		// Once the circles are destroyed, later calls return here so that Find never hands back a
-		// missing object.
+		// shift never raises count past maxCount, so this return is taken only when count is set
+		// above maxCount from outside.
 		if (count > maxCount)
 		{
 
